@@ -1,0 +1,23 @@
+namespace EvneTia.WebEvneTia.Manage
+{
+    using System;
+    using System.Web;
+    using System.Web.SessionState;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+    using System.Web.UI.WebControls;
+    
+    public class bottom : System.Web.UI.Page {
+        private void Page_Load(object sender, System.EventArgs e) { }
+        
+        protected override void OnInit(System.EventArgs e) {
+             // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+             InitializeComponent();
+             base.OnInit(e);
+         }
+        
+        private void InitializeComponent() {
+             this.Load += new System.EventHandler(this.Page_Load);
+         }
+    }
+}
