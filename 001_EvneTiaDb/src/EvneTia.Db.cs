@@ -671,7 +671,7 @@ namespace EvneTia.Db
         public bool Del_UserMusic(string strId)
         {
             SqlParameter[] parm ={
-				MakeInParam("@Id",SqlDbType.Int,4,strId)	
+				MakeInParam("@Id",SqlDbType.VarChar,4000,strId)	
 			};
             try
             {

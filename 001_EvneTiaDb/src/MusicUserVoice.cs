@@ -79,8 +79,8 @@ namespace EvneTia.Db
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
 				MakeInParam("@UserName", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strUserName),
-				MakeInParam("@password", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strSpecialid),
-				MakeInParam("@Email", (System.Data.SqlDbType)SqlDbType.VarChar, 4000 ,strcontent)
+				MakeInParam("@Specialid", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strSpecialid),
+				MakeInParam("@Content", (System.Data.SqlDbType)SqlDbType.VarChar, 4000 ,strcontent)
 			};
             try
             {

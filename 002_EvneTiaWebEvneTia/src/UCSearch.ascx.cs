@@ -85,7 +85,7 @@ namespace EvneTia.WebEvneTia
 			{
 				int i =System.Convert.ToInt32(DropDownList1.SelectedValue); //DropDownList控件,保存期限
 				Response.Cookies.Add(new HttpCookie("username",ctrl.GetText(txtUid))); //写入cookies
-				Request.Cookies["username"].Expires=DateTime.Now.AddHours(i);
+				Response.Cookies["username"].Expires=DateTime.Now.AddHours(i);
 				Response.Redirect(Request.RawUrl); //刷新这个页面
 			}
 		}
