@@ -80,8 +80,9 @@ case "$1" in
   test)
     install; stop; rm -rf $RUN/db; start_db; start_web
     set +e
-    dotnet test tests/EvneTia.Tests.csproj -nologo
-    rc=$?
+    dotnet test tests/EvneTia.Tests.csproj -nologo 2>&1 | tee $RUN/test.log
+    rc=${PIPESTATUS[0]}
+    sed -nE 's/.*Failed: +([0-9]+), Passed: +([0-9]+), Skipped: +([0-9]+).*/\2 passed, \1 failed, \3 skipped/p' $RUN/test.log
     stop
     exit $rc
     ;;
