@@ -5,6 +5,8 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvneTia.Tests
 {
     /// <summary>A browser of the running site: keeps cookies, posts forms back with their fields.</summary>

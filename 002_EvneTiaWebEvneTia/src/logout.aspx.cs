@@ -41,7 +41,7 @@ namespace EvneTia.WebEvneTia
 				Response.Cookies.Add(cookie);
 			}
 
-			Response.Redirect("default.aspx");
+			Response.Redirect("Default.aspx");
 		}
 	}
 }

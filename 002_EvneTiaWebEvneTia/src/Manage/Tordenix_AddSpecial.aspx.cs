@@ -72,7 +72,7 @@ namespace EvneTia.WebEvneTia.Manage
              ctrl.BindDropDownList(ddlNClass, MNClass.Dv_NClass(ddlClass.SelectedValue, ddlSClass.SelectedValue), "NClass", "NClassId", "");
         }
         private void btnOk_Click(object sender, System.EventArgs e) {
-            MSpecial.Add_Special(ddlClass.SelectedValue,ddlSClass.SelectedValue,ddlNClass.SelectedValue,ctrl.GetText(txtName),ddlYY.SelectedValue,ctrl.GetText(txtGongSi),ctrl.GetText(txtTimes),ctrl.GetText(txtPic),ctrl.GetText(txtIntro));
+            MSpecial.Add_Special(ddlClass.SelectedValue,ddlSClass.SelectedValue,ddlNClass.SelectedValue,ctrl.GetText(txtName),ddlYY.SelectedValue,ctrl.GetText(txtGongSi),ctrl.GetText(txtPic),ctrl.GetText(txtIntro),ctrl.GetText(txtTimes));
             JScript.Alert("成功添加！");
         }
 

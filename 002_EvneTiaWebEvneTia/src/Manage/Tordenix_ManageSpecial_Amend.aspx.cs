@@ -104,7 +104,7 @@ namespace EvneTia.WebEvneTia.Manage
 		{
 			// Writes every field back for the album id in the query string; the three list values
 			// are taken as currently selected, so they must be consistent with each other.
-			MSpecial.Change_Special(QueryString.GetSpecialId,ddlClass.SelectedValue,ddlSClass.SelectedValue,ddlNClass.SelectedValue,ctrl.GetText(txtName),ddlYY.SelectedValue,ctrl.GetText(txtGongSi),ctrl.GetText(txtTimes),ctrl.GetText(txtPic),ctrl.GetText(txtIntro));
+			MSpecial.Change_Special(QueryString.GetSpecialId,ddlClass.SelectedValue,ddlSClass.SelectedValue,ddlNClass.SelectedValue,ctrl.GetText(txtName),ddlYY.SelectedValue,ctrl.GetText(txtGongSi),ctrl.GetText(txtPic),ctrl.GetText(txtIntro),ctrl.GetText(txtTimes));
 			JScript.Alert("成功修改！");
 		}
 	}

@@ -93,8 +93,8 @@ namespace EvneTia.WebEvneTia.Manage
 			// saving.
 			MyDG.EditItemIndex = -1; 
 			string strId=((TableRow)e.Item).Cells[1].Text;
-			// Cells 2 to 7 are in edit mode, so each holds a TextBox as its first control; their
-			// column order must match the variables read here.
+			// Cells 2 to 7 are in edit mode, so each holds a TextBox as its first control; the
+			// columns are password, Sex, Email, Tel, Oicq, Info, whatever the variables are named.
 			string strUserName=((TextBox)((TableRow)e.Item).Cells[2].Controls[0]).Text;
 			string strMm=((TextBox)((TableRow)e.Item).Cells[3].Controls[0]).Text;
 			string strEmail=((TextBox)((TableRow)e.Item).Cells[4].Controls[0]).Text;
@@ -102,8 +102,8 @@ namespace EvneTia.WebEvneTia.Manage
 			string strSfz=((TextBox)((TableRow)e.Item).Cells[6].Controls[0]).Text;
 			string strSj=((TextBox)((TableRow)e.Item).Cells[7].Controls[0]).Text;
 
-            // The parameter order differs from the order the cells are read in: the password is
-            // passed fifth.
+            // Each value goes to its own parameter: user name (cell 1), password (2), Email (4),
+            // Tel (5), Sex (3), Oicq (6), Info (7).
             MUsers.Change_Users(strId,strUserName,strEmail,strSex,strMm,strSfz,strSj);
 			curPage=MyDG.CurrentPageIndex;
 			BindGrid();

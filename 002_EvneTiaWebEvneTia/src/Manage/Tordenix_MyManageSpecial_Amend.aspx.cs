@@ -36,7 +36,7 @@ namespace EvneTia.WebEvneTia.Manage
 		}
 		private void Show()
 		{
-			DataView dv=this.MUSpecial.Dv_UserSpecial(QueryString.GetId);
+			DataView dv=this.MUSpecial.Dv_SearchUserSpecial(QueryString.GetId);
 			ctrl.BindDropDownList(ddlClass,MClass.Dv_Class(),"class","classid",""); 
 			ddlClass.SelectedValue=dv[0]["ClassId"].ToString();
 
@@ -74,8 +74,8 @@ namespace EvneTia.WebEvneTia.Manage
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
 			// Only the sub-class and text fields are saved; the class list serves only to filter
-			// the sub-class list, and txtTimes is shown but never written.
-			this.MUSpecial.Change_UserSpecial(QueryString.GetId,ddlSClass.SelectedValue,ctrl.GetText(txtGongSi),ctrl.GetText(txtName),ctrl.GetText(txtPic),ctrl.GetText(txtIntro));
+			// the sub-class list, and txtGongSi and txtTimes are shown but never written.
+			this.MUSpecial.Change_UserSpecial(QueryString.GetId,ddlSClass.SelectedValue,this.MUSpecial.Dv_SearchUserSpecial(QueryString.GetId)[0]["UserName"].ToString(),ctrl.GetText(txtName),ctrl.GetText(txtPic),ctrl.GetText(txtIntro));
 			JScript.Alert("成功修改！");
 		}
 		#endregion

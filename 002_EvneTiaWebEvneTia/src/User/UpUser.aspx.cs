@@ -74,6 +74,7 @@ namespace EvneTia.WebEvneTia.User
 			string sex1=sex.SelectedValue;
 			string oicq=Oicq.Text;
 			string info1=Info.SelectedValue;
+			strPassword=MUsers.Dv_Users(UserInfo.GetUserName)[0]["password"].ToString();
 
 			MUsers.Change_Users(username,strPassword,email,tel,sex1,oicq,info1);
 		}

@@ -1,0 +1,16 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="EvneTia.WebEvneTia.NClassSpecial" %>
+<%@ Register TagPrefix="uc1" TagName="UCSearch" Src="UCSearch.ascx" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>歌手专辑</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<uc1:UCSearch id="UCSearch1" runat="server" />
+<p><a href="Default.aspx">首页</a></p>
+<h3><%=strNClass%> 共有 <%=strCount%> 张专辑</h3>
+<asp:DataList id="MyDL" runat="server" RepeatColumns="4">
+  <ItemTemplate><a href='SpecialInfo.aspx?SpecialId=<%# DataBinder.Eval(Container.DataItem,"SpecialId") %>'><%# DataBinder.Eval(Container.DataItem,"name") %></a>
+  <%# DataBinder.Eval(Container.DataItem,"Yuyan") %> <%# DataBinder.Eval(Container.DataItem,"Times") %></ItemTemplate>
+</asp:DataList>
+</form>
+</body>
+</html>

@@ -1,0 +1,26 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="EvneTia.WebEvneTia.SingerMusicList" %>
+<%@ Register TagPrefix="uc1" TagName="UCSearch" Src="UCSearch.ascx" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>歌手歌曲</title>
+<script type="text/javascript">
+function PlayTicked(){var ids="";var b=document.getElementsByName("MusicId");
+for(var i=0;i<b.length;i++)if(b[i].checked)ids+=","+b[i].value;
+if(ids=="")alert("请至少选择一首歌曲！");else window.open("Musiclist.aspx?MusicPls="+ids);return false;}
+</script></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<uc1:UCSearch id="UCSearch1" runat="server" />
+<p><a href="Default.aspx">首页</a></p>
+<h3><%=strNClass%> 的歌曲</h3>
+<p><a href="NClassSpecial.aspx?NClassId=<%=strNClassid%>"><%=strNClass%> 的专辑</a></p>
+<asp:DataList id="MyDl" runat="server">
+  <ItemTemplate><input type="checkbox" name="MusicId" value='<%# DataBinder.Eval(Container.DataItem,"id") %>'>
+  <a href='music.aspx?MusicFile=<%# DataBinder.Eval(Container.DataItem,"id") %>' target="_blank"><%# DataBinder.Eval(Container.DataItem,"MusicName") %></a>
+  <a href='SongWords.aspx?Id=<%# DataBinder.Eval(Container.DataItem,"id") %>' target="_blank">歌词</a>
+  <a href='MusicDownLoads.aspx?Id=<%# DataBinder.Eval(Container.DataItem,"id") %>' target="_blank">下载</a>
+  <a href='User/UserMusicBox.aspx?Id=<%# DataBinder.Eval(Container.DataItem,"id") %>'>加入音乐盒</a></ItemTemplate>
+</asp:DataList>
+<asp:Button id="Button1" runat="server" Text="播放选中歌曲" OnClientClick="return PlayTicked();" />
+</form>
+</body>
+</html>

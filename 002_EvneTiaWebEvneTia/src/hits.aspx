@@ -1,0 +1,1 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="EvneTia.WebEvneTia.Hits" %>
