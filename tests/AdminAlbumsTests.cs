@@ -145,7 +145,7 @@ namespace EvneTia.Tests
             string id = AddUserAlbum(user, album);
             Site site = AdminTests.LogIn();
             site.Get("Manage/Tordenix_MyManageSpecial.aspx");
-            string mark = "<td>" + id + "</td><td>" + album;
+            string mark = "<td>" + id + "</td><td><a href='../UserSpecialInfo.aspx?SpecialId=" + id + "' target=\"_blank\">" + album;
             Assert.Contains("Tordenix_MyManageSpecial_Amend.aspx?Id=" + id + "'", Row(site, mark));
             ToggleAndDelete(site, mark, "推荐", "撤消");
             Assert.Equal(0, new MusicUser_Special().Dv_SearchUserSpecial(id).Count);
