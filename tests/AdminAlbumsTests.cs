@@ -8,35 +8,20 @@ namespace EvneTia.Tests
 {
     public class AdminAlbumsTests
     {
-        /// <summary>The grid row holding mark.</summary>
-        static string Row(Site site, string mark)
-        {
-            foreach (string tr in Regex.Split(site.Html, "<tr"))
-                if (tr.Contains(mark)) return tr;
-            return null;
-        }
-
         /// <summary>The UniqueID of a link button in the row holding mark ("lkbTj", or "ctl00" for delete).</summary>
         static string Target(Site site, string mark, string id)
         {
-            return Regex.Match(Row(site, mark), @"__doPostBack\(&#39;(DataGrid1\$\w+\$" + id + ")&#39;").Groups[1].Value;
+            return Regex.Match(site.Row(mark), @"__doPostBack\(&#39;(DataGrid1\$\w+\$" + id + ")&#39;").Groups[1].Value;
         }
 
         /// <summary>Recommend toggles (撤消 -> 推荐, or 推荐 -> 撤消), then delete drops the row.</summary>
         static void ToggleAndDelete(Site site, string mark, string before, string after)
         {
-            Assert.Contains(">" + before + "</a>", Row(site, mark));
+            Assert.Contains(">" + before + "</a>", site.Row(mark));
             site.Click(Target(site, mark, "lkbTj"), null, "link");
-            Assert.Contains(">" + after + "</a>", Row(site, mark));
+            Assert.Contains(">" + after + "</a>", site.Row(mark));
             site.Click(Target(site, mark, "ctl00"), null, "link");
-            Assert.Null(Row(site, mark));
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
+            Assert.Null(site.Row(mark));
         }
 
         [Fact]
@@ -47,11 +32,11 @@ namespace EvneTia.Tests
             Site site = AdminTests.LogIn();
             site.Get("Manage/Tordenix_AddSpecial.aspx?NClassId=" + nid);
             Assert.Contains("<option selected=\"selected\" value=\"" + nid + "\">" + singer, site.Html);
-            site.Click("ddlSClass", F("ddlSClass", "2"), "link");
+            site.Click("ddlSClass", Site.Fields("ddlSClass", "2"), "link");
             Assert.DoesNotContain(singer, site.Html);
-            site.Click("ddlSClass", F("ddlSClass", "1"), "link");
+            site.Click("ddlSClass", Site.Fields("ddlSClass", "1"), "link");
             Assert.Contains(singer, site.Html);
-            site.Click("btnOk", F("ddlNClass", nid, "txtName", album, "ddlYY", "粤语", "txtGongSi", "公司X", "txtTimes", "2007", "txtPic", "a.jpg", "txtIntro", "介绍"));
+            site.Click("btnOk", Site.Fields("ddlNClass", nid, "txtName", album, "ddlYY", "粤语", "txtGongSi", "公司X", "txtTimes", "2007", "txtPic", "a.jpg", "txtIntro", "介绍"));
             Assert.Contains("成功添加！", site.Html);
             DataRow r = new MusicSpecial().Dv_V_Special(nid).Table.Select("name='" + album + "'")[0];
             Assert.Equal("粤语|公司X|2007|a.jpg|介绍", r["Yuyan"] + "|" + r["Gongsi"] + "|" + r["Times"] + "|" + r["pic"] + "|" + r["intro"]);
@@ -65,12 +50,12 @@ namespace EvneTia.Tests
             Site site = AdminTests.LogIn();
             site.Get("Manage/Tordenix_ManageSpecial.aspx");
             string mark = "<td>" + ids[1] + "</td><td>" + album;
-            Assert.NotNull(Row(site, mark));
+            Assert.NotNull(site.Row(mark));
             site.Get("Manage/Tordenix_ManageSpecial.aspx?content=" + album);
-            Assert.NotNull(Row(site, mark));
+            Assert.NotNull(site.Row(mark));
             site.Get("Manage/Tordenix_ManageSpecial.aspx?NClassId=" + ids[0]);
             foreach (string page in new[] { "Amend", "List", "Batch" })
-                Assert.Contains("Tordenix_ManageSpecial_" + page + ".aspx?SpecialId=" + ids[1] + "'", Row(site, mark));
+                Assert.Contains("Tordenix_ManageSpecial_" + page + ".aspx?SpecialId=" + ids[1] + "'", site.Row(mark));
             ToggleAndDelete(site, mark, "撤消", "推荐");
             Assert.Equal(0, new MusicSpecial().Dv_Special(ids[1]).Count);
         }
@@ -84,7 +69,7 @@ namespace EvneTia.Tests
             site.Get("Manage/Tordenix_ManageSpecial_Amend.aspx?SpecialId=" + ids[1]);
             Assert.Contains("value=\"" + album + "\"", site.Html);
             Assert.Contains("value=\"pic.jpg\"", site.Html);
-            site.Click("btnOk", F("txtName", album + "改", "ddlYY", "英语", "txtTimes", "2008", "txtPic", "b.jpg", "txtIntro", "新简介"));
+            site.Click("btnOk", Site.Fields("txtName", album + "改", "ddlYY", "英语", "txtTimes", "2008", "txtPic", "b.jpg", "txtIntro", "新简介"));
             Assert.Contains("成功修改！", site.Html);
             DataRow r = new MusicSpecial().Dv_Special(ids[1])[0].Row;
             Assert.Equal(album + "改|英语|2008|b.jpg|新简介", r["name"] + "|" + r["Yuyan"] + "|" + r["Times"] + "|" + r["pic"] + "|" + r["intro"]);
@@ -97,7 +82,7 @@ namespace EvneTia.Tests
             Site site = AdminTests.LogIn();
             site.Get("Manage/Tordenix_ManageSpecial_List.aspx?SpecialId=" + ids[1]);
             string mark = "<td>" + ids[2] + "</td>";
-            Assert.Contains("Tordenix_ManageMusic_Amend.aspx?Id=" + ids[2] + "'", Row(site, mark));
+            Assert.Contains("Tordenix_ManageMusic_Amend.aspx?Id=" + ids[2] + "'", site.Row(mark));
             ToggleAndDelete(site, mark, "撤消", "推荐");
             Assert.Equal(0, new MusicList().Dv_V_MusicList_Dq(ids[2]).Count);
         }
@@ -110,7 +95,7 @@ namespace EvneTia.Tests
             Site site = AdminTests.LogIn();
             string mark = "<td>" + ids[2] + "</td><td>" + song;
             site.Get("Manage/Tordenix_ManageMusic.aspx");
-            Assert.Contains("Tordenix_ManageMusic_Amend.aspx?Id=" + ids[2] + "'", Row(site, mark));
+            Assert.Contains("Tordenix_ManageMusic_Amend.aspx?Id=" + ids[2] + "'", site.Row(mark));
             site.Get("Manage/Tordenix_ManageMusic.aspx?content=" + song);
             ToggleAndDelete(site, mark, "撤消", "推荐");
             Assert.Equal(0, new MusicList().Dv_V_MusicList_Dq(ids[2]).Count);
@@ -125,7 +110,7 @@ namespace EvneTia.Tests
             site.Get("Manage/Tordenix_ManageMusic_Amend.aspx?Id=" + ids[2]);
             Assert.Contains("value=\"" + song + "\"", site.Html);
             Assert.Contains("<option selected=\"selected\" value=\"" + ids[1] + "\">", site.Html);
-            site.Click("btnOk", F("txtName", song + "改", "txtUrl", "http://x/y.mp3", "txtWords", "歌词"));
+            site.Click("btnOk", Site.Fields("txtName", song + "改", "txtUrl", "http://x/y.mp3", "txtWords", "歌词"));
             Assert.Contains("成功修改！", site.Html);
             DataRow r = new MusicList().Dv_V_MusicList_Dq(ids[2])[0].Row;
             Assert.Equal(song + "改|http://x/y.mp3|歌词|" + ids[1], r["MusicName"] + "|" + r["Wma"] + "|" + r["SongWords"] + "|" + r["SpecialId"]);
@@ -146,7 +131,7 @@ namespace EvneTia.Tests
             Site site = AdminTests.LogIn();
             site.Get("Manage/Tordenix_MyManageSpecial.aspx");
             string mark = "<td>" + id + "</td><td><a href='../UserSpecialInfo.aspx?SpecialId=" + id + "' target=\"_blank\">" + album;
-            Assert.Contains("Tordenix_MyManageSpecial_Amend.aspx?Id=" + id + "'", Row(site, mark));
+            Assert.Contains("Tordenix_MyManageSpecial_Amend.aspx?Id=" + id + "'", site.Row(mark));
             ToggleAndDelete(site, mark, "推荐", "撤消");
             Assert.Equal(0, new MusicUser_Special().Dv_SearchUserSpecial(id).Count);
         }
@@ -160,7 +145,7 @@ namespace EvneTia.Tests
             site.Get("Manage/Tordenix_MyManageSpecial_Amend.aspx?Id=" + id);
             Assert.Contains("value=\"" + album + "\"", site.Html);
             Assert.Contains("<option selected=\"selected\" value=\"2\">", site.Html);
-            site.Click("btnOk", F("txtName", album + "改", "ddlSClass", "3", "txtGongSi", "公司", "txtPic", "q.jpg"));
+            site.Click("btnOk", Site.Fields("txtName", album + "改", "ddlSClass", "3", "txtGongSi", "公司", "txtPic", "q.jpg"));
             Assert.Contains("成功修改！", site.Html);
             DataRow r = new MusicUser_Special().Dv_SearchUserSpecial(id)[0].Row;
             Assert.Equal(album + "改|3|q.jpg|" + user, r["name"] + "|" + r["SClassId"] + "|" + r["pic"] + "|" + r["UserName"]);

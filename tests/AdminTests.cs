@@ -13,24 +13,9 @@ namespace EvneTia.Tests
         {
             var site = new Site();
             site.Get("Manage/index.aspx");
-            site.Click("ibtnLogin", F("txtUid", "admin", "txtPwd", "admin"), "image");
+            site.Click("ibtnLogin", Site.Fields("txtUid", "admin", "txtPwd", "admin"), "image");
             Assert.EndsWith("/Manage/Tordenix_Admin.aspx", site.Url);
             return site;
-        }
-
-        private static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
-        /// <summary>The grid row (tr) that shows text.</summary>
-        private static string Row(Site site, string text)
-        {
-            foreach (Match m in Regex.Matches(site.Html, @"<tr\b.*?</tr>", RegexOptions.Singleline))
-                if (m.Value.Contains(text)) return m.Value;
-            throw new Xunit.Sdk.XunitException("no row with " + text);
         }
 
         /// <summary>The n-th postback link target of a row.</summary>
@@ -51,11 +36,11 @@ namespace EvneTia.Tests
             var anon = new Site();
             anon.Get("Manage/Tordenix_ManageAdmin.aspx");
             Assert.Contains("/Manage/index.aspx", anon.Url);
-            anon.Click("ibtnLogin", F("txtUid", "admin", "txtPwd", "wrong"), "image");
+            anon.Click("ibtnLogin", Site.Fields("txtUid", "admin", "txtPwd", "wrong"), "image");
             Assert.EndsWith("/Manage/index.aspx", anon.Url);
             anon.Get("Manage/Tordenix_ManageAdmin.aspx");
             Assert.Contains("/Manage/index.aspx", anon.Url);
-            anon.Click("ibtnReset", F("txtUid", "admin", "txtPwd", "x"), "image");
+            anon.Click("ibtnReset", Site.Fields("txtUid", "admin", "txtPwd", "x"), "image");
             Assert.Contains("name=\"txtUid\" id=\"txtUid\" />", anon.Html);
 
             Site site = LogIn();
@@ -66,10 +51,10 @@ namespace EvneTia.Tests
                 Assert.Contains("href=\"Tordenix_" + page + ".aspx\" target=\"main\"", site.Html);
             Assert.Contains("href=\"BuildMusic.aspx\" target=\"main\"", site.Html);
             site.Get("Manage/Tordenix_Admin_Top.aspx");
-            site.Click("ibtnSearch", F("txtName", "abc", "ddlType", "1"), "image");
+            site.Click("ibtnSearch", Site.Fields("txtName", "abc", "ddlType", "1"), "image");
             Assert.EndsWith("/Manage/Tordenix_ManageSpecial.aspx?content=abc", site.Url);
             site.Get("Manage/Tordenix_Admin_Top.aspx");
-            site.Click("ibtnSearch", F("txtName", "abc", "ddlType", "2"), "image");
+            site.Click("ibtnSearch", Site.Fields("txtName", "abc", "ddlType", "2"), "image");
             Assert.EndsWith("/Manage/Tordenix_ManageMusic.aspx?content=abc", site.Url);
         }
 
@@ -79,13 +64,13 @@ namespace EvneTia.Tests
             Site site = LogIn();
             string name = Site.Unique("adm");
             site.Get("Manage/Tordenix_ManageAdmin.aspx");
-            site.Click("Button1", F("UserName", name, "Password", "p1"));
+            site.Click("Button1", Site.Fields("UserName", name, "Password", "p1"));
             Assert.Contains("<td>" + name + "</td><td>p1</td>", site.Html);
-            site.Click(Link(Row(site, name), 0), null, "link");
-            string row = Row(site, name);
-            site.Click(Link(row, 0), F(Box(row, 0), "p2"), "link");
+            site.Click(Link(site.Row(name), 0), null, "link");
+            string row = site.Row(name);
+            site.Click(Link(row, 0), Site.Fields(Box(row, 0), "p2"), "link");
             Assert.Contains("<td>" + name + "</td><td>p2</td>", site.Html);
-            site.Click(Link(Row(site, name), 1), null, "link");
+            site.Click(Link(site.Row(name), 1), null, "link");
             Assert.DoesNotContain("<td>" + name + "</td>", site.Html);
             Assert.Empty(new MusicAdmin().Dv_Admin().Table.Select("username='" + name + "'"));
         }
@@ -96,15 +81,15 @@ namespace EvneTia.Tests
             string user = HomeTests.AddMember();
             Site site = LogIn();
             site.Get("Manage/Tordenix_ManageUsers.aspx");
-            site.Click(Link(Row(site, user), 0), null, "link");
-            string row = Row(site, user);
-            site.Click(Link(row, 0), F(Box(row, 0), "pw2", Box(row, 1), "女", Box(row, 2), "x@y.z", Box(row, 3), "999",
+            site.Click(Link(site.Row(user), 0), null, "link");
+            string row = site.Row(user);
+            site.Click(Link(row, 0), Site.Fields(Box(row, 0), "pw2", Box(row, 1), "女", Box(row, 2), "x@y.z", Box(row, 3), "999",
                 Box(row, 4), "888", Box(row, 5), "False"), "link");
             DataRow u = new MusicUsers().Dv_Users(user)[0].Row;
             Assert.Equal(new object[] { "pw2", "女", "x@y.z", "999", "888", false },
                 new[] { u["password"], u["Sex"], u["Email"], u["Tel"], u["Oicq"], u["Info"] });
             Assert.Contains("<td>" + user + "</td><td>pw2</td><td>女</td><td>x@y.z</td><td>999</td><td>888</td><td>False</td>", site.Html);
-            site.Click(Link(Row(site, user), 1), null, "link");
+            site.Click(Link(site.Row(user), 1), null, "link");
             Assert.Equal(0, new MusicUsers().Dv_Users(user).Count);
         }
 
@@ -114,15 +99,15 @@ namespace EvneTia.Tests
             Site site = LogIn();
             string name = Site.Unique("类"), renamed = Site.Unique("类");
             site.Get("Manage/Tordenix_EditClass.aspx");
-            site.Click("btnAdd", F("txtClass", " "));
+            site.Click("btnAdd", Site.Fields("txtClass", " "));
             Assert.Contains("alert('请添加大类名称！')", site.Html);
-            site.Click("btnAdd", F("txtClass", name));
-            site.Click(Link(Row(site, name), 0), null, "link");
-            string row = Row(site, name);
-            site.Click(Link(row, 0), F(Box(row, 0), renamed), "link");
+            site.Click("btnAdd", Site.Fields("txtClass", name));
+            site.Click(Link(site.Row(name), 0), null, "link");
+            string row = site.Row(name);
+            site.Click(Link(row, 0), Site.Fields(Box(row, 0), renamed), "link");
             Assert.Contains("<td>" + renamed + "</td>", site.Html);
             string id = new MusicClass().Dv_Class().Table.Select("Class='" + renamed + "'")[0]["ClassId"].ToString();
-            site.Click(Link(Row(site, renamed), 1), null, "link");
+            site.Click(Link(site.Row(renamed), 1), null, "link");
             Assert.DoesNotContain(renamed, site.Html);
             Assert.Empty(new MusicClass().Dv_Class().Table.Select("ClassId=" + id));
         }
@@ -137,15 +122,15 @@ namespace EvneTia.Tests
             site.Get("Manage/Tordenix_EditSClass.aspx");
             Assert.Contains("href=\"Tordenix_EditSClass_1.aspx?ClassId=" + cid + "\">" + cls, site.Html);
             site.Get("Manage/Tordenix_EditSClass_1.aspx?ClassId=" + cid);
-            site.Click("btnAdd", F("txtClass", ""));
+            site.Click("btnAdd", Site.Fields("txtClass", ""));
             Assert.Contains("alert('请添加类别名称！')", site.Html);
-            site.Click("btnAdd", F("txtClass", name));
-            site.Click(Link(Row(site, name), 0), null, "link");
-            string row = Row(site, name);
-            site.Click(Link(row, 0), F(Box(row, 0), renamed), "link");
+            site.Click("btnAdd", Site.Fields("txtClass", name));
+            site.Click(Link(site.Row(name), 0), null, "link");
+            string row = site.Row(name);
+            site.Click(Link(row, 0), Site.Fields(Box(row, 0), renamed), "link");
             DataRow[] sub = new MusicSClass().Dv_SClass(cid).Table.Select("SClass='" + renamed + "'");
             Assert.Single(sub);
-            site.Click(Link(Row(site, renamed), 1), null, "link");
+            site.Click(Link(site.Row(renamed), 1), null, "link");
             Assert.DoesNotContain(renamed, site.Html);
             Assert.Equal(0, new MusicSClass().Dv_SClass(cid).Count);
             new MusicClass().Del_Class(cid);
@@ -159,9 +144,9 @@ namespace EvneTia.Tests
             site.Get("Manage/Tordenix_EditNClass.aspx");
             Assert.Contains("href=\"Tordenix_EditNClass_1.aspx?ClassId=1\"", site.Html);
             site.Get("Manage/Tordenix_EditNClass_1.aspx?ClassId=1");
-            string row = Row(site, "<td>1</td><td>2</td>");
+            string row = site.Row("<td>1</td><td>2</td>");
             string button = Regex.Match(row, @"type=""submit"" name=""([^""]+)""").Groups[1].Value;
-            site.Click(button, F(Box(row, 0), singer));
+            site.Click(button, Site.Fields(Box(row, 0), singer));
             DataRow[] added = new MusicNClass().Dv_NClassABC("2", "Z").Table.Select("NClass='" + singer + "'");
             Assert.Single(added);
             Assert.Equal(1, added[0]["ClassId"]);

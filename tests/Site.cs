@@ -90,6 +90,22 @@ namespace EvneTia.Tests
             return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
         }
 
+        /// <summary>The table row (tr) of the last page that holds text, or null.</summary>
+        public string Row(string text)
+        {
+            foreach (Match m in Regex.Matches(Html, @"<tr\b.*?</tr>", RegexOptions.Singleline))
+                if (m.Value.Contains(text)) return m.Value;
+            return null;
+        }
+
+        /// <summary>Form fields from name, value pairs.</summary>
+        public static Dictionary<string, string> Fields(params string[] nameValues)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < nameValues.Length; i += 2) d[nameValues[i]] = nameValues[i + 1];
+            return d;
+        }
+
         /// <summary>A name no other test run has used.</summary>
         public static string Unique(string prefix)
         {

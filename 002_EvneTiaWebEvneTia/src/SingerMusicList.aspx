@@ -2,11 +2,7 @@
 <%@ Register TagPrefix="uc1" TagName="UCSearch" Src="UCSearch.ascx" %>
 <html>
 <head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>歌手歌曲</title>
-<script type="text/javascript">
-function PlayTicked(){var ids="";var b=document.getElementsByName("MusicId");
-for(var i=0;i<b.length;i++)if(b[i].checked)ids+=","+b[i].value;
-if(ids=="")alert("请至少选择一首歌曲！");else window.open("Musiclist.aspx?MusicPls="+ids);return false;}
-</script></head>
+<script type="text/javascript" src="/playticked.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">
 <uc1:UCSearch id="UCSearch1" runat="server" />

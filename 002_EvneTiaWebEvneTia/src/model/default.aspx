@@ -1,11 +1,7 @@
 <%@ Page language="c#" AutoEventWireup="false" Inherits="EvneTia.WebEvneTia.model._Default" %>
 <html>
 <head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>EvneTia 音乐</title>
-<script type="text/javascript">
-function PlayTicked(){var ids="";var b=document.getElementsByName("MusicId");
-for(var i=0;i<b.length;i++)if(b[i].checked)ids+=","+b[i].value;
-if(ids=="")alert("请至少选择一首歌曲！");else window.open("/Musiclist.aspx?MusicPls="+ids);return false;}
-</script></head>
+<script type="text/javascript" src="/playticked.js"></script></head>
 <body>
 <iframe src="/USearch.aspx" width="100%" height="80" frameborder="0"></iframe>
 <p><a href="/index.htm">首页</a> | <a href="/music/Newzj.htm">最新专辑</a> | <a href="/music/indexwo2.htm">推荐专辑</a></p>
