@@ -4,7 +4,6 @@
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD RUN=$PWD/.run WEB=$PWD/002_EvneTiaWebEvneTia/src
-export MONO_IOMAP=all
 
 install() {
   local need=""

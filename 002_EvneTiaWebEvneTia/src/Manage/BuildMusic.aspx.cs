@@ -40,7 +40,7 @@ namespace EvneTia.WebEvneTia.Manage
             Response.Write("function HideWait(){mydiv.style.visibility = 'hidden';");
             Response.Write("window.clearInterval();}");
             Response.Write("StartShowWait();</script>");
-            Response.Write("<script>hidewait();</script>");
+            Response.Write("<script>HideWait();</script>");
             
 
             if (!IsPostBack) {
