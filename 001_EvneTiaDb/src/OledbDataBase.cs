@@ -51,10 +51,16 @@ namespace EvneTia.Db
         public DataSet GetDs(string str_Sql)
         {
             Open();
-            oda = new OleDbDataAdapter(str_Sql, cn);
-            ds = new DataSet();
-            oda.Fill(ds);
-            Close();
+            try
+            {
+                oda = new OleDbDataAdapter(str_Sql, cn);
+                ds = new DataSet();
+                oda.Fill(ds);
+            }
+            finally
+            {
+                Close();
+            }
             return ds;
         }
 
@@ -76,9 +82,15 @@ namespace EvneTia.Db
         public void RunSql(string str_Sql)
         {
             Open();
-            cmd = new OleDbCommand(str_Sql, cn);
-            cmd.ExecuteNonQuery();
-            Close();
+            try
+            {
+                cmd = new OleDbCommand(str_Sql, cn);
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                Close();
+            }
         }
 
      
@@ -90,9 +102,16 @@ namespace EvneTia.Db
         public string RunSqlReturn(string strSql)
         {
             Open();
-            cmd = new OleDbCommand(strSql, cn);
-            string Sqlresult = (cmd.ExecuteScalar().ToString());
-            Close();
+            string Sqlresult;
+            try
+            {
+                cmd = new OleDbCommand(strSql, cn);
+                Sqlresult = (cmd.ExecuteScalar().ToString());
+            }
+            finally
+            {
+                Close();
+            }
             return Sqlresult;
         }
 
