@@ -99,6 +99,21 @@ namespace EvneTia.Tests
             site.Get("Manage/Tordenix_ManageMusic.aspx?content=" + song);
             ToggleAndDelete(site, mark, "撤消", "推荐");
             Assert.Equal(0, new MusicList().Dv_V_MusicList_Dq(ids[2]).Count);
+
+            // the song left alone on a page past the others is deleted: the grid shows a page that exists
+            var list = new MusicList();
+            string last = list.AddMusicList("w", song + "末", "1", "1", ids[0], ids[1]);
+            int page = new SqlDataBase().GetDv("select id from V_MusicList").Count / 30 + 1;
+            var fill = new List<string>();
+            for (int i = 0; i < page * 30; i++) fill.Add(list.AddMusicList("w", song + i, "1", "1", ids[0], ids[1]));
+            site.Get("Manage/Tordenix_ManageMusic.aspx");
+            site.Click(Regex.Match(site.Html, @"__doPostBack\(&#39;([^&]+)&#39;,&#39;&#39;\)"">" + (page + 1) + "</a>").Groups[1].Value, null, "link");
+            foreach (string id in fill.GetRange(1, fill.Count - 1)) list.DelMusicList(id);
+            mark = "<td>" + last + "</td><td>" + song + "末";
+            site.Click(Target(site, mark, "ctl00"), null, "link");
+            Assert.Null(site.Row(mark));
+            Assert.Equal(0, list.Dv_V_MusicList_Dq(last).Count);
+            Assert.NotNull(site.Row("<td>" + fill[0] + "</td><td>" + song + "0"));
         }
 
         [Fact]

@@ -146,6 +146,8 @@ namespace EvneTia.Tests
             site.Get("Manage/Tordenix_EditNClass_1.aspx?ClassId=1");
             string row = site.Row("<td>1</td><td>2</td>");
             string button = Regex.Match(row, @"type=""submit"" name=""([^""]+)""").Groups[1].Value;
+            site.Click(button, Site.Fields(Box(row, 0), ""));
+            Assert.Contains("alert('请添加歌手名称！')", site.Html);
             site.Click(button, Site.Fields(Box(row, 0), singer));
             DataRow[] added = new MusicNClass().Dv_NClassABC("2", "Z").Table.Select("NClass='" + singer + "'");
             Assert.Single(added);

@@ -87,10 +87,11 @@ namespace EvneTia.Tests
             var fav = new MusicUser_MusicSpecial();
             Assert.Equal(1, fav.Dv_V_UserMusicSpecial(user, "0").Count);
 
-            site.Get("User/UserMusicSpecial.aspx");
             site.Click(Names(site.Html, @"__doPostBack\(&#39;([^&]*LinkButton1)&#39;")[0], null, "link");
             Assert.Equal(0, fav.Dv_V_UserMusicSpecial(user, "0").Count);
             Assert.DoesNotContain(album, site.Html);
+            site.Post(new Dictionary<string, string>());
+            Assert.Equal(0, fav.Dv_V_UserMusicSpecial(user, "0").Count);
         }
 
         [Fact]
@@ -106,16 +107,17 @@ namespace EvneTia.Tests
         [Fact]
         public void ProfileIsSavedAndKeepsPassword()
         {
-            string user = HomeTests.AddMember();
+            string user = HomeTests.AddMember(), other = HomeTests.AddMember();
             Site site = HomeTests.LogIn(user, "pw");
             site.Get("User/UpUser.aspx");
             Assert.Contains("value=\"a@b.c\"", site.Html);
-            site.Click("Button1", new Dictionary<string, string> { { "Email", "new@b.c" }, { "sex", "女" }, { "Info", "0" } });
+            site.Click("Button1", new Dictionary<string, string> { { "Email", "new@b.c" }, { "sex", "女" }, { "Info", "0" }, { "UserName", other } });
             var row = new MusicUsers().Dv_Users(user)[0];
             Assert.Equal("new@b.c", row["Email"]);
             Assert.Equal("女", row["Sex"]);
             Assert.Equal(false, row["Info"]);
             Assert.Equal("pw", row["password"]);
+            Assert.Equal("a@b.c", new MusicUsers().Dv_Users(other)[0]["Email"]);
         }
 
         [Fact]

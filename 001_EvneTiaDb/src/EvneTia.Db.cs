@@ -16,8 +16,8 @@ namespace EvneTia.Db
 
         public static string Ids(string strValue)
         {
-            if (strValue == null)
-                return null;
+            if (string.IsNullOrEmpty(strValue))
+                return "NULL";
             foreach (char c in strValue)
             {
                 if ((c < '0' || c > '9') && c != ',' && c != ' ' && c != '-')

@@ -49,9 +49,12 @@ namespace EvneTia.WebEvneTia
 		private void BindGrid()
 		{
 			DataView dv=MList.Dv_V_MusicList_Dq(QueryString.GetId);
-			strNClass=dv[0]["NClassName"].ToString();
-			strName=dv[0]["Musicname"].ToString();
-			strURL=dv[0]["wma"].ToString();
+			if(dv.Count!=0)
+			{
+				strNClass=dv[0]["NClassName"].ToString();
+				strName=dv[0]["Musicname"].ToString();
+				strURL=dv[0]["wma"].ToString();
+			}
 		}
 	}
 }

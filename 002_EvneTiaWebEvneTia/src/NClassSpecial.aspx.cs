@@ -27,7 +27,8 @@ namespace EvneTia.WebEvneTia
 		private void BindGrid() //绑定MyDL控件
 		{
 			System.Data.DataView dv = MSpecial.Dv_V_Special(COMP.QueryString.GetNClassId); //用QueryString取得歌手编号	
-			strNClass=dv[0]["NClass"].ToString(); //歌手名字赋给strNClass
+			if(dv.Count!=0)
+				strNClass=dv[0]["NClass"].ToString(); //歌手名字赋给strNClass
 			strCount=dv.Count.ToString(); //专辑数量转成字符串赋给strCount
 			ctrl.BindDataList(MyDL,dv); //绑定MyDL控件
 		}

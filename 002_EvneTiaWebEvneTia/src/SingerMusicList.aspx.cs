@@ -38,8 +38,11 @@ namespace EvneTia.WebEvneTia
 			//调用自定义方法Dv_MusicList_NClass，用QueryString获得一个歌手编号，绑定MyDl
             ctrl.BindDataList(MyDl,MList.Dv_MusicList_NClass(QueryString.GetNClassId)); 
 			System.Data.DataView dv=MNClass.Dv_NClass(QueryString.GetNClassId);
-			strNClass=dv[0]["NClass"].ToString();
-			strNClassid=dv[0]["NClassid"].ToString();
+			if(dv.Count!=0)
+			{
+				strNClass=dv[0]["NClass"].ToString();
+				strNClassid=dv[0]["NClassid"].ToString();
+			}
 		}
 		#region Web 窗体设计器生成的代码
 		override protected void OnInit(EventArgs e)

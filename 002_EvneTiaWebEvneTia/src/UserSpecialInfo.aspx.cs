@@ -43,7 +43,8 @@ namespace EvneTia.WebEvneTia
 		{
 			string id=QueryString.GetSpecialId; //用QueryString得到专辑编号
 			//点击率增加
-			MSpecial.Change_UserSpecial_hits(id); 			
+			if(!IsPostBack)
+				MSpecial.Change_UserSpecial_hits(id); 			
 			System.Data.DataView dv=MSpecial.Dv_SearchUserSpecial(id);
 			//绑定专辑名称
 			strNClass=dv[0]["UserName"].ToString();

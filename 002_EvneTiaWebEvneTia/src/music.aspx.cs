@@ -55,10 +55,13 @@ namespace EvneTia.WebEvneTia
 			
 			music.ChangeMusicList_hits(txtid);
 			DataView dv=music.Dv_V_MusicList_Dq(txtid);
-			Singer=dv[0]["NClassName"].ToString();
-			SongName=dv[0]["MusicName"].ToString();
-			MusicPath="\"+url+\""+dv[0]["wma"].ToString();
-			SongWord=dv[0]["SongWords"].ToString().Replace("\r","<br>");
+			if(dv.Count!=0)
+			{
+				Singer=dv[0]["NClassName"].ToString();
+				SongName=dv[0]["MusicName"].ToString();
+				MusicPath="\"+url+\""+dv[0]["wma"].ToString();
+				SongWord=dv[0]["SongWords"].ToString().Replace("\r","<br>");
+			}
 			strID=QueryString.GetMusicFile;
 		}
 	}

@@ -28,14 +28,15 @@ namespace EvneTia.COMP
         }
 
         /// <summary>
-        /// 按主键倒序绑定整张表，分页显示
+        /// 按主键倒序绑定整张表，分页显示；页码超过最后一页时显示最后一页
         /// </summary>
         public void BindDataGrid(DataGrid dg, string strKey, string strTable, int intCurPage, int intPageSize)
         {
+            DataView dv = new SqlDataBase().GetDv("select * from " + strTable + " order by " + strKey + " desc");
             dg.AllowPaging = true;
             dg.PageSize = intPageSize;
-            dg.CurrentPageIndex = intCurPage;
-            BindDataGrid(dg, new SqlDataBase().GetDv("select * from " + strTable + " order by " + strKey + " desc"));
+            dg.CurrentPageIndex = Math.Min(intCurPage, Math.Max(0, (dv.Count - 1) / intPageSize));
+            BindDataGrid(dg, dv);
         }
 
         public void BindDropDownList(DropDownList ddl, DataView dv, string strText, string strValue, string strSelected)

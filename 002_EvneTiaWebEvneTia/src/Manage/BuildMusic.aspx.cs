@@ -32,13 +32,13 @@ namespace EvneTia.WebEvneTia.Manage
 
             Response.Write("<script language=javascript>;");
 
-            Response.Write("var dots = 0;var dotmax = 10;function ShowWait()");
+            Response.Write("var dots = 0;var dotmax = 10;var timer;function ShowWait()");
             Response.Write("{var output; output = '正在生成,请梢候';dots++;if(dots>=dotmax)dots=1;");
             Response.Write("for(var x = 0;x < dots;x++){output += '·';}mydiv.innerText =  output;}");
             Response.Write("function StartShowWait(){mydiv.style.visibility = 'visible'; ");
-            Response.Write("window.setInterval('ShowWait()',1000);}");
+            Response.Write("window.clearInterval(timer);timer = window.setInterval('ShowWait()',1000);}");
             Response.Write("function HideWait(){mydiv.style.visibility = 'hidden';");
-            Response.Write("window.clearInterval();}");
+            Response.Write("window.clearInterval(timer);}");
             Response.Write("StartShowWait();</script>");
             Response.Write("<script>HideWait();</script>");
             

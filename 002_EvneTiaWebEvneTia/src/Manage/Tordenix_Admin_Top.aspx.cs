@@ -31,7 +31,7 @@ namespace EvneTia.WebEvneTia.Manage
         }
 
         private void ibtnSearch_Click(object sender, ImageClickEventArgs e) {
-            string Kw = ctrl.GetText(txtName);
+            string Kw = Server.UrlEncode(ctrl.GetText(txtName));
             if (ddlType.SelectedValue == "1")
                 Response.Redirect("Tordenix_ManageSpecial.aspx?content=" + Kw + "");
             else

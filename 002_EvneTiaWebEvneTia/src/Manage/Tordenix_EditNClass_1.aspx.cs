@@ -45,6 +45,10 @@ namespace EvneTia.WebEvneTia.Manage
                 string ClassId = e.Item.Cells[0].Text;
                 string SClassId = e.Item.Cells[1].Text;
                 string NClass = ((TextBox)e.Item.Cells[3].FindControl("txtName")).Text;
+                if (NClass == "") {
+                    JScript.Alert("请添加歌手名称！");
+                    return;
+                }
                 string NClassId = StringUtil.getSpells(NClass.Substring(0, 1));
                 MNClass.Add_NClass(NClass, ClassId, SClassId, NClassId);
             }

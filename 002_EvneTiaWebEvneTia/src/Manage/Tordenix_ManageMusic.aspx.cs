@@ -146,7 +146,7 @@ namespace EvneTia.WebEvneTia.Manage
 			string id=e.Item.Cells[0].Text;
 			MList.DelMusicList(id);
 			// Keeps the current page after deleting. If the last row of the last page is removed,
-			// the index may point past the end.
+			// the grid shows the page that is now last.
 			curPage=DataGrid1.CurrentPageIndex;
 			BindGrid();
 		}

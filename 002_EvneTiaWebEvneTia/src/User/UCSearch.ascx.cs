@@ -53,8 +53,8 @@ namespace EvneTia.WebEvneTia.User
 		{
 			if(ctrl.GetText(txtSearch)!="")
 			{
-				string v1=ctrl.GetText(txtSearch);
-					string v2=ddlSearch.SelectedValue;
+				string v1=Server.UrlEncode(ctrl.GetText(txtSearch));
+					string v2=Server.UrlEncode(ddlSearch.SelectedValue);
 				JScript.OpenWebFormSize("../search.aspx?content="+v1+"&type="+v2+"","800","600");
 			}
 			

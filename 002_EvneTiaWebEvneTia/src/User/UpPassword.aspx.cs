@@ -54,6 +54,8 @@ namespace EvneTia.WebEvneTia.User
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(UserInfo.GetUserName==null)
+				Response.Redirect("../Default.aspx");
 			if(!IsPostBack)
 				BindGrid();
 		}
@@ -74,6 +76,8 @@ namespace EvneTia.WebEvneTia.User
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			BindGrid();
+			if(!IsValid)
+				return;
 			if(oldPassword.Text==strPassword)
 				MUsers.Change_Users(UserName.Text,password.Text,strEmail,strTel,strsex,strOicq,strInfo);
 			else

@@ -51,6 +51,8 @@ namespace EvneTia.WebEvneTia.User
 		public string strPassword="";
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(UserInfo.GetUserName==null)
+				Response.Redirect("../Default.aspx");
 			if(!IsPostBack)
 				BindGrid();
 		}
@@ -68,7 +70,7 @@ namespace EvneTia.WebEvneTia.User
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			string username=UserName.Text;
+			string username=UserInfo.GetUserName;
 			string email=Email.Text;
 			string tel=Tel.Text;
 			string sex1=sex.SelectedValue;

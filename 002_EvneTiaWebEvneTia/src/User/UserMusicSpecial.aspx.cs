@@ -45,7 +45,7 @@ namespace EvneTia.WebEvneTia.User
 		{
 			if(UserInfo.GetUserName!=null)
 			{
-				if(QueryString.GetId!=null)
+				if(QueryString.GetId!=null && !IsPostBack)
 					MUMSpecial.Add_UserSpecial(QueryString.GetId,UserInfo.GetUserName,"0");
 				BindGrid();
 				strUserName=UserInfo.GetUserName;

@@ -52,8 +52,11 @@ namespace EvneTia.WebEvneTia.model
 			ctrl.BindDataList(MyDl,MList.Dv_MusicList_NClass(QueryString.GetNClassId));
 
 			DataView dv=MNClass.Dv_NClass(QueryString.GetNClassId);
-			strNClass=dv[0]["NClass"].ToString();
-			strNClassid=dv[0]["NClassid"].ToString();
+			if(dv.Count!=0)
+			{
+				strNClass=dv[0]["NClass"].ToString();
+				strNClassid=dv[0]["NClassid"].ToString();
+			}
 		}
 
 	}
