@@ -3,7 +3,7 @@
 # "bash run.sh test" does the same on a fresh database, runs the tests and stops.
 set -e
 cd "$(dirname "$0")"
-ROOT=$PWD RUN=$PWD/.run WEB=$PWD/002_EvneTiaWebEvneTia/src
+ROOT=$PWD RUN=$PWD/.run WEB=$PWD/EvneTia.WebEvneTia/src
 
 install() {
   local need=""

@@ -9,7 +9,7 @@ namespace EvneTia.Tests
 {
     public class StaticPagesTests
     {
-        static readonly string Web = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_EvneTiaWebEvneTia/src/"));
+        static readonly string Web = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../EvneTia.WebEvneTia/src/"));
 
         static string Written(string file)
         {
