@@ -598,8 +598,8 @@ namespace EvneTia.Db
                 RunProc("Up_Change_Special_Tj", parm);
                 return true;
             }
-            catch (Exception Err)
-            { string Err2 = Err.Message;  return false; }
+            catch
+            { return false; }
         }
 
         public bool Change_Special_hits(string strSpecialId)
@@ -612,8 +612,8 @@ namespace EvneTia.Db
                 RunProc("Up_Change_Special_hits", parm);
                 return true;
             }
-            catch (Exception Err)
-            { string Err2 = Err.Message; return false; }
+            catch
+            { return false; }
         }
 
         public bool Del_Special(string strSpecialId)
@@ -703,9 +703,8 @@ namespace EvneTia.Db
                 RunProc("Up_AddUser_MusicSpecial", parm);
                 return true;
             }
-            catch(Exception Err)
+            catch
             {
-                string Err2 = Err.Message;
                 return false;
             }
         }

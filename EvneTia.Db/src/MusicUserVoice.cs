@@ -52,9 +52,9 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@UserName", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strUserName),
-				MakeInParam("@Specialid", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strSpecialid),
-				MakeInParam("@Content", (System.Data.SqlDbType)SqlDbType.VarChar, 4000 ,strcontent)
+				MakeInParam("@UserName", SqlDbType.VarChar, 50 ,strUserName),
+				MakeInParam("@Specialid", SqlDbType.Int, 4 ,strSpecialid),
+				MakeInParam("@Content", SqlDbType.VarChar, 4000 ,strcontent)
 			};
             try
             {
@@ -78,9 +78,9 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@UserName", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strUserName),
-				MakeInParam("@Specialid", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strSpecialid),
-				MakeInParam("@Content", (System.Data.SqlDbType)SqlDbType.VarChar, 4000 ,strcontent)
+				MakeInParam("@UserName", SqlDbType.VarChar, 50 ,strUserName),
+				MakeInParam("@Specialid", SqlDbType.Int, 4 ,strSpecialid),
+				MakeInParam("@Content", SqlDbType.VarChar, 4000 ,strcontent)
 			};
             try
             {
@@ -103,7 +103,7 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@id", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strid)
+				MakeInParam("@id", SqlDbType.Int, 4 ,strid)
 			};
             try
             {

@@ -120,11 +120,11 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@SClassid", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strSClassid),
-				MakeInParam("@UserName", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strUserName),
-				MakeInParam("@name", (System.Data.SqlDbType)SqlDbType.VarChar, 100 ,strName),
-				MakeInParam("@pic", (System.Data.SqlDbType)SqlDbType.VarChar, (500) ,strPic),
-				MakeInParam("@intro", (System.Data.SqlDbType)SqlDbType.VarChar, 5000 ,strIntro)
+				MakeInParam("@SClassid", SqlDbType.Int, 4 ,strSClassid),
+				MakeInParam("@UserName", SqlDbType.VarChar, 50 ,strUserName),
+				MakeInParam("@name", SqlDbType.VarChar, 100 ,strName),
+				MakeInParam("@pic", SqlDbType.VarChar, (500) ,strPic),
+				MakeInParam("@intro", SqlDbType.VarChar, 5000 ,strIntro)
 			};
             try
             {
@@ -152,12 +152,12 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@id", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strId),
-				MakeInParam("@SClassid", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strSClassid),
-				MakeInParam("@UserName", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strUserName),
-				MakeInParam("@name", (System.Data.SqlDbType)SqlDbType.VarChar, 100 ,strName),
-				MakeInParam("@pic", (System.Data.SqlDbType)SqlDbType.VarChar, (500) ,strPic),
-				MakeInParam("@intro", (System.Data.SqlDbType)SqlDbType.VarChar, 5000 ,strIntro)
+				MakeInParam("@id", SqlDbType.Int, 4 ,strId),
+				MakeInParam("@SClassid", SqlDbType.VarChar, 50 ,strSClassid),
+				MakeInParam("@UserName", SqlDbType.VarChar, 50 ,strUserName),
+				MakeInParam("@name", SqlDbType.VarChar, 100 ,strName),
+				MakeInParam("@pic", SqlDbType.VarChar, (500) ,strPic),
+				MakeInParam("@intro", SqlDbType.VarChar, 5000 ,strIntro)
 			};
             try
             {
@@ -182,17 +182,16 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@Music", (System.Data.SqlDbType)SqlDbType.VarChar, 1000 ,strMuisc),
-				MakeInParam("@Id", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strId)
+				MakeInParam("@Music", SqlDbType.VarChar, 1000 ,strMuisc),
+				MakeInParam("@Id", SqlDbType.Int, 4 ,strId)
 			};
             try
             {
                 RunProc("Up_ChangeUser_Special_Zj", parameters);
                 return true;
             }
-            catch(Exception erre)
+            catch
             {
-                string sa=erre.Message;
                 return false;
             }
         }
@@ -206,16 +205,15 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@Id", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strSpecialId)
+				MakeInParam("@Id", SqlDbType.Int, 4 ,strSpecialId)
 			};
             try
             {
                 RunProc("Up_ChangeUser_Special_hits", parameters);
                 return true;
             }
-            catch(Exception eree)
+            catch
             {
-                string sasa=eree.Message;
                 return false;
             }
         }
@@ -230,17 +228,16 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@Id", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strId),
-				MakeInParam("@IsGood", (System.Data.SqlDbType)SqlDbType.Bit, 1 ,strIsGood)
+				MakeInParam("@Id", SqlDbType.Int, 4 ,strId),
+				MakeInParam("@IsGood", SqlDbType.Bit, 1 ,strIsGood)
 			};
             try
             {
                 RunProc("Up_ChangeUser_Special_Tj", parameters);
                 return true;
             }
-            catch(Exception erree)
+            catch
             {
-                string s=erree.Message;
                 return false;
             }
 
@@ -256,17 +253,16 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@Id", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strId),
-				MakeInParam("@Info", (System.Data.SqlDbType)SqlDbType.Bit, 1 ,strInfo)
+				MakeInParam("@Id", SqlDbType.Int, 4 ,strId),
+				MakeInParam("@Info", SqlDbType.Bit, 1 ,strInfo)
 			};
             try
             {
                 RunProc("Up_ChangeUser_Special_Fb", parameters);
                 return true;
             }
-            catch(Exception eree)
+            catch
             {
-                string sd=eree.Message;
                 return false;
             }
         }
@@ -280,16 +276,15 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@Id", (System.Data.SqlDbType)SqlDbType.Int, 4 ,strId)
+				MakeInParam("@Id", SqlDbType.Int, 4 ,strId)
 			};
             try
             {
                 RunProc("Up_DelUser_Special", parameters);
                 return true;
             }
-            catch(Exception eree)
+            catch
             {
-                string s=eree.Message;
                 return false ;
             
             }

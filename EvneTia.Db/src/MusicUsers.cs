@@ -70,13 +70,13 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@UserName", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strUserName),
-				MakeInParam("@password", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strpassword),
-				MakeInParam("@Email", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strEmail),
-				MakeInParam("@Tel", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strTel),
-				MakeInParam("@Sex", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strSex),
-				MakeInParam("@Oicq", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strOicq),
-				MakeInParam("@Info", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strInfo)
+				MakeInParam("@UserName", SqlDbType.VarChar, 50 ,strUserName),
+				MakeInParam("@password", SqlDbType.VarChar, 50 ,strpassword),
+				MakeInParam("@Email", SqlDbType.VarChar, 50 ,strEmail),
+				MakeInParam("@Tel", SqlDbType.VarChar, 50 ,strTel),
+				MakeInParam("@Sex", SqlDbType.VarChar, 50 ,strSex),
+				MakeInParam("@Oicq", SqlDbType.VarChar, 50 ,strOicq),
+				MakeInParam("@Info", SqlDbType.VarChar, 50 ,strInfo)
 			};
             try
             {
@@ -104,13 +104,13 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@UserName", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strUserName),
-				MakeInParam("@password", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strpassword),
-				MakeInParam("@Email", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strEmail),
-				MakeInParam("@Tel", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strTel),
-				MakeInParam("@Sex", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strSex),
-				MakeInParam("@Oicq", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strOicq),
-				MakeInParam("@Info", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strInfo)
+				MakeInParam("@UserName", SqlDbType.VarChar, 50 ,strUserName),
+				MakeInParam("@password", SqlDbType.VarChar, 50 ,strpassword),
+				MakeInParam("@Email", SqlDbType.VarChar, 50 ,strEmail),
+				MakeInParam("@Tel", SqlDbType.VarChar, 50 ,strTel),
+				MakeInParam("@Sex", SqlDbType.VarChar, 50 ,strSex),
+				MakeInParam("@Oicq", SqlDbType.VarChar, 50 ,strOicq),
+				MakeInParam("@Info", SqlDbType.VarChar, 50 ,strInfo)
 			};
             try
             {
@@ -132,7 +132,7 @@ namespace EvneTia.Db
         {
             System.Data.SqlClient.SqlParameter[] parameters =
 			{
-				MakeInParam("@Username", (System.Data.SqlDbType)SqlDbType.VarChar, 50 ,strUserName)
+				MakeInParam("@Username", SqlDbType.VarChar, 50 ,strUserName)
 			};
             try
             {
