@@ -67,7 +67,7 @@ namespace EvneTia.WebEvneTia
 				Label lbl=null;
 				dl=(DataList)e.Item.FindControl("DataList2");//得到DataList2控件
 				lbl=(Label)e.Item.FindControl("Label1");//得到Label1控件	
-				string letter=lbl.Text.ToString(); //取得当前的字母
+				string letter=lbl.Text; //取得当前的字母
 				dl.DataSource=nclass.Dv_NClassABC(COMP.QueryString.GetSClassId,letter); //DataList2绑定方法Dv_NClassABC的结果
 				dl.DataBind();
 			}

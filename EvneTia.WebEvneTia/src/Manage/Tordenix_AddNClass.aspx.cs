@@ -48,7 +48,7 @@ namespace EvneTia.WebEvneTia.Manage
                 Label1 = (Label)e.Item.FindControl("Label1");
 
                
-                string txtBody=Label1.Text.ToString();
+                string txtBody=Label1.Text;
                 
                 DataList2.ItemDataBound += new DataListItemEventHandler(dl_ItemDataBound);
                 DataList2.DataSource = nclass.Dv_NClassABC(QueryString.GetSClassId,txtBody);

@@ -114,7 +114,6 @@ namespace EvneTia.WebEvneTia.Manage
 				// The lkbTj button in cell 4 is bound to a boolean column that renders as "False"
 				// or "True".
 				LinkButton lb=(LinkButton)e.Item.Cells[4].FindControl("lkbTj");
-				string tj=lb.Text;
 				// "False" shows the button as "推荐" in red and "True" as "撤消" in blue. ItemCommand
 				// relies on exactly these labels.
 				if(lb.Text=="False")

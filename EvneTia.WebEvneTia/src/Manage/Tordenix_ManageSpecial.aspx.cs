@@ -109,7 +109,6 @@ namespace EvneTia.WebEvneTia.Manage
 				// The lkbTj column must be cell 4, and its bound value must render as "False" or
 				// "True" for the labels and colours to apply.
 				LinkButton lb=(LinkButton)e.Item.Cells[4].FindControl("lkbTj");
-				string tj=lb.Text;
 				if(lb.Text=="False")
 				{
 					lb.Text="推荐";

@@ -97,10 +97,9 @@ namespace EvneTia.WebEvneTia.Manage
 				e.Item.Attributes["onMouseMove"]="javascript:this.bgColor='#E4EFFC';";
 				e.Item.Attributes["onMouseOut"]="javascript:this.bgColor='#ffffff';";
 
-				((LinkButton)(((TableRow)e.Item).Cells[6].Controls[0])).Attributes.Add("onclick","return confirm('确认删除此项吗?');");    
+				((LinkButton)e.Item.Cells[6].Controls[0]).Attributes.Add("onclick","return confirm('确认删除此项吗?');");    
                 
-				LinkButton lkb=(LinkButton)((TableRow)e.Item).Cells[4].FindControl("lkbTj");
-				string strTj=lkb.Text;
+				LinkButton lkb=(LinkButton)e.Item.Cells[4].FindControl("lkbTj");
 				// The recommend flag is bound as the text "True" or "False"; the button text is
 				// swapped for a label, and ItemCommand later reads that label back.
 				if(lkb.Text=="False")
@@ -125,7 +124,7 @@ namespace EvneTia.WebEvneTia.Manage
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			// Cell 0 holds the song id; the grid column order must keep the id there.
-			string strMusicId=((TableRow)e.Item).Cells[0].Text;
+			string strMusicId=e.Item.Cells[0].Text;
 			this.MList.DelMusicList(strMusicId);
 			BindGrid();
 		}
@@ -136,13 +135,13 @@ namespace EvneTia.WebEvneTia.Manage
 		{
 			if(e.CommandName=="Tj")
 			{
-				LinkButton lkb=(LinkButton)((TableRow)e.Item).Cells[4].FindControl("lkbTj");
+				LinkButton lkb=(LinkButton)e.Item.Cells[4].FindControl("lkbTj");
 				// Chooses the action from the label shown, so set the flag when "推荐" is displayed
 				// and clear it when "撤消" is displayed.
 				if(lkb.Text=="推荐")
-					MList.ChangeMusicList(((TableRow)e.Item).Cells[0].Text,"true");
+					MList.ChangeMusicList(e.Item.Cells[0].Text,"true");
 				else if(lkb.Text=="撤消")
-					MList.ChangeMusicList(((TableRow)e.Item).Cells[0].Text,"false");
+					MList.ChangeMusicList(e.Item.Cells[0].Text,"false");
 							
 
 				BindGrid();

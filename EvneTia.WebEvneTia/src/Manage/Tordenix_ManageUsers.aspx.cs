@@ -79,9 +79,9 @@ namespace EvneTia.WebEvneTia.Manage
 
 		private void MyDG_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			// In this grid cell 1 holds the user id, unlike cell 0 in the song grids.
-			string strId=((TableRow)e.Item).Cells[1].Text;
-			MUsers.Del_Users(strId);
+			// In this grid cell 1 holds the user name, unlike the id in cell 0 of the song grids.
+			string strUserName=e.Item.Cells[1].Text;
+			MUsers.Del_Users(strUserName);
 			MyDG.EditItemIndex = -1;
 			curPage=MyDG.CurrentPageIndex;
 			BindGrid();
@@ -92,19 +92,18 @@ namespace EvneTia.WebEvneTia.Manage
 			// Edit mode is cleared before the rebind, so the row goes back to read-only after
 			// saving.
 			MyDG.EditItemIndex = -1; 
-			string strId=((TableRow)e.Item).Cells[1].Text;
-			// Cells 2 to 7 are in edit mode, so each holds a TextBox as its first control; the
-			// columns are password, Sex, Email, Tel, Oicq, Info, whatever the variables are named.
-			string strUserName=((TextBox)((TableRow)e.Item).Cells[2].Controls[0]).Text;
-			string strMm=((TextBox)((TableRow)e.Item).Cells[3].Controls[0]).Text;
-			string strEmail=((TextBox)((TableRow)e.Item).Cells[4].Controls[0]).Text;
-			string strSex=((TextBox)((TableRow)e.Item).Cells[5].Controls[0]).Text;
-			string strSfz=((TextBox)((TableRow)e.Item).Cells[6].Controls[0]).Text;
-			string strSj=((TextBox)((TableRow)e.Item).Cells[7].Controls[0]).Text;
+			string strUserName=e.Item.Cells[1].Text;
+			// Cells 2 to 7 are in edit mode, so each holds a TextBox as its first control.
+			string strPassword=((TextBox)e.Item.Cells[2].Controls[0]).Text;
+			string strSex=((TextBox)e.Item.Cells[3].Controls[0]).Text;
+			string strEmail=((TextBox)e.Item.Cells[4].Controls[0]).Text;
+			string strTel=((TextBox)e.Item.Cells[5].Controls[0]).Text;
+			string strOicq=((TextBox)e.Item.Cells[6].Controls[0]).Text;
+			string strInfo=((TextBox)e.Item.Cells[7].Controls[0]).Text;
 
             // Each value goes to its own parameter: user name (cell 1), password (2), Email (4),
             // Tel (5), Sex (3), Oicq (6), Info (7).
-            MUsers.Change_Users(strId,strUserName,strEmail,strSex,strMm,strSfz,strSj);
+            MUsers.Change_Users(strUserName,strPassword,strEmail,strTel,strSex,strOicq,strInfo);
 			curPage=MyDG.CurrentPageIndex;
 			BindGrid();
 		}
@@ -119,7 +118,7 @@ namespace EvneTia.WebEvneTia.Manage
 				//栏目随鼠标变化而变化
 				e.Item.Attributes["onMouseMove"]="javascript:this.bgColor='#E4EFFC';";
 				e.Item.Attributes["onMouseOut"]="javascript:this.bgColor='#ffffff';";
-				((LinkButton)(((TableRow)e.Item).Cells[9].Controls[0])).Attributes.Add("onclick","return confirm('确认删除此项吗?');");    
+				((LinkButton)e.Item.Cells[9].Controls[0]).Attributes.Add("onclick","return confirm('确认删除此项吗?');");    
                 
 
 			}

@@ -106,10 +106,9 @@ namespace EvneTia.WebEvneTia.Manage
 				e.Item.Attributes["onMouseMove"]="javascript:this.bgColor='#E4EFFC';";
 				e.Item.Attributes["onMouseOut"]="javascript:this.bgColor='#ffffff';";
 
-				((LinkButton)(((TableRow)e.Item).Cells[5].Controls[0])).Attributes.Add("onclick","return confirm('确认删除此项吗?');");    
+				((LinkButton)e.Item.Cells[5].Controls[0]).Attributes.Add("onclick","return confirm('确认删除此项吗?');");    
                 
-				LinkButton lkb=(LinkButton)((TableRow)e.Item).Cells[4].FindControl("lkbTj");
-				string strTj=lkb.Text;
+				LinkButton lkb=(LinkButton)e.Item.Cells[4].FindControl("lkbTj");
 				if(lkb.Text=="False")
 				{
 					lkb.Text="推荐";
@@ -126,7 +125,7 @@ namespace EvneTia.WebEvneTia.Manage
 		#region 删除
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			string strId=((TableRow)e.Item).Cells[0].Text;
+			string strId=e.Item.Cells[0].Text;
 			MUSpecial.Del_UserSpecial(strId);
 			curPage=DataGrid1.CurrentPageIndex;
 			BindGrid();
@@ -151,13 +150,13 @@ namespace EvneTia.WebEvneTia.Manage
 			{
 				case "Tj":
 				{
-					LinkButton lkb=(LinkButton)((TableRow)e.Item).Cells[4].FindControl("lkbTj");
+					LinkButton lkb=(LinkButton)e.Item.Cells[4].FindControl("lkbTj");
 					// As on the song list page, the displayed label decides whether the flag is
 					// set or cleared.
 					if(lkb.Text=="推荐")
-						MUSpecial.Change_UserSpecial_Tj(((TableRow)e.Item).Cells[0].Text,"true");
+						MUSpecial.Change_UserSpecial_Tj(e.Item.Cells[0].Text,"true");
 					else if(lkb.Text=="撤消")
-						MUSpecial.Change_UserSpecial_Tj(((TableRow)e.Item).Cells[0].Text,"false");
+						MUSpecial.Change_UserSpecial_Tj(e.Item.Cells[0].Text,"false");
 							
 
 					curPage=DataGrid1.CurrentPageIndex;

@@ -53,9 +53,9 @@ namespace EvneTia.WebEvneTia.User
 		{
 			if(ctrl.GetText(txtSearch)!="")
 			{
-				string v1=Server.UrlEncode(ctrl.GetText(txtSearch));
-					string v2=Server.UrlEncode(ddlSearch.SelectedValue);
-				JScript.OpenWebFormSize("../search.aspx?content="+v1+"&type="+v2+"","800","600");
+				string strtxtSearch=Server.UrlEncode(ctrl.GetText(txtSearch));
+					string ddltype=Server.UrlEncode(ddlSearch.SelectedValue);
+				JScript.OpenWebFormSize("../search.aspx?content="+strtxtSearch+"&type="+ddltype+"","800","600");
 			}
 			
 		}

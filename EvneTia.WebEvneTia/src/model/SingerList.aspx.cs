@@ -61,11 +61,11 @@ namespace EvneTia.WebEvneTia.model
 			if(e.Item.ItemType==ListItemType.Item|| e.Item.ItemType==ListItemType.AlternatingItem)
 			{
 				DataList DataList2 = null;
-				Label l1= null;
+				Label lbl= null;
 				DataList2 = (DataList)e.Item.FindControl("DataList2");
-				l1= (Label)e.Item.FindControl("Label1");
-				string v1=l1.Text.ToString();
-				DataList2.DataSource= nclass.Dv_NClassABC(QueryString.GetSClassId,v1);
+				lbl= (Label)e.Item.FindControl("Label1");
+				string letter=lbl.Text;
+				DataList2.DataSource= nclass.Dv_NClassABC(QueryString.GetSClassId,letter);
 				DataList2.DataBind();
 			}
 		}
