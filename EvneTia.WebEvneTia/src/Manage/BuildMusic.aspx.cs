@@ -80,18 +80,18 @@ namespace EvneTia.WebEvneTia.Manage
         private void LinkButton1_Click(object sender, System.EventArgs e)
         {
             string template = "../model/modelmusic.htm", outputDir = "../m/";
-            string[] sa = { "MusicId", "SongName", "Singer", "SongWord", "MusicPath" };
-            string[] sb = new string[5];
+            string[] terminate = { "MusicId", "SongName", "Singer", "SongWord", "MusicPath" };
+            string[] terminateValue = new string[5];
             DataView dv = MList.Dv_V_MusicList();
             for (int i = 0; i < dv.Count; i++)
             {
-                sb[0] = dv[i]["id"].ToString();
-                sb[1] = dv[i]["MusicName"].ToString();
-                sb[2] = dv[i]["NClassName"].ToString();
-                sb[3] = dv[i]["SongWords"].ToString().Replace("\r", "<br>");
-                sb[4] = "\"+url+\"" + dv[i]["Wma"].ToString();
+                terminateValue[0] = dv[i]["id"].ToString();
+                terminateValue[1] = dv[i]["MusicName"].ToString();
+                terminateValue[2] = dv[i]["NClassName"].ToString();
+                terminateValue[3] = dv[i]["SongWords"].ToString().Replace("\r", "<br>");
+                terminateValue[4] = "\"+url+\"" + dv[i]["Wma"].ToString();
                
-                StringUtil.WriteFile(template,outputDir,sa,sb);
+                StringUtil.WriteFile(template,outputDir,terminate,terminateValue);
             }
 
             Response.Write("<script>HideWait();</script>");
