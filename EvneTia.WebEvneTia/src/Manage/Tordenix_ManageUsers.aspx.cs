@@ -101,8 +101,6 @@ namespace EvneTia.WebEvneTia.Manage
 			string strOicq=((TextBox)e.Item.Cells[6].Controls[0]).Text;
 			string strInfo=((TextBox)e.Item.Cells[7].Controls[0]).Text;
 
-            // Each value goes to its own parameter: user name (cell 1), password (2), Email (4),
-            // Tel (5), Sex (3), Oicq (6), Info (7).
             MUsers.Change_Users(strUserName,strPassword,strEmail,strTel,strSex,strOicq,strInfo);
 			curPage=MyDG.CurrentPageIndex;
 			BindGrid();
